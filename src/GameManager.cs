@@ -8,7 +8,6 @@ public class GameManager : MonoBehaviour
     public Ball2D ball;
     public BlockColor[] blockColors;
     private int colorIndex;
-    private float startHeight = 0f;
 
     private void Awake()
     {
@@ -22,7 +21,7 @@ public class GameManager : MonoBehaviour
     }
 
     public Vector3 getBallStartPosition(int specificXPos) {
-        return new Vector3(specificXPos, startHeight, 0f);
+        return new Vector3(specificXPos, 0f, 0f);
     }
 
     public void changeBackground() {

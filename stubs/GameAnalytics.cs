@@ -1,8 +1,7 @@
 // Stand-in for the GameAnalytics SDK: design events are logged, not sent.
-namespace GameAnalyticsSDK
+namespace GameAnalyticsSDK;
+
+public static class GameAnalytics
 {
-    public static class GameAnalytics
-    {
-        public static void NewDesignEvent(string eventName, float eventValue) => UnityEngine.Debug.Log("Design event " + eventName + " " + eventValue);
-    }
+    public static void NewDesignEvent(string eventName, float eventValue) => UnityEngine.Debug.Log("Design event " + eventName + " " + eventValue);
 }
