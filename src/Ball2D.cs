@@ -19,8 +19,8 @@ public class Ball2D : MonoBehaviour
     private Vector3 targetPoint;
     private float length;
     private float minY;
-    private float onRopeAngularDrag  = 0.2f;
-    private float freeFallAngularDrag  = 0.4f;
+    private float onRopeDrag  = 0.2f;
+    private float freeFallDrag  = 0.4f;
 
 	// Camera following
 	private Transform cameraTransform;
@@ -111,7 +111,7 @@ public class Ball2D : MonoBehaviour
 			_distanceJoint.enabled = false;
 			drawLine = false;
 			_lineRenderer.enabled = false;
-			_rigidbody.drag = freeFallAngularDrag;
+			_rigidbody.drag = freeFallDrag;
 		}
 
 	}
@@ -140,7 +140,7 @@ public class Ball2D : MonoBehaviour
         _distanceJoint.connectedAnchor = pos;
         isAttached = true;
         minY = pos.y - _transform.position.y;
-        _rigidbody.drag = onRopeAngularDrag;
+        _rigidbody.drag = onRopeDrag;
     }
 
     private void SetAnchorPoint() {
